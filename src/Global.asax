@@ -1,0 +1,1 @@
+<%@ Application Inherits="ChartDemo.MvcApplication" Language="C#" %>
