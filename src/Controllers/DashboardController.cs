@@ -49,7 +49,7 @@ namespace ChartDemo.Controllers
             using (var context = new QualityMatricsEntities1())
             {
                 var stagesData = from s in context.Defects
-                                 join s2 in context.Environments on s.DefectID
+                                 join s2 in context.Environments on s.EnvID
                                          equals s2.EnvID
                                  select new
                                  {
