@@ -26,11 +26,11 @@ namespace ChartDemo.Controllers
                 // Rows come out oldest first by DefectDate, but the date itself is not serialized,
                 // so the client only sees that order.
                 var results = context.Defects                   
-                    .OrderBy(tags => tags.DefectDate)
-                    .Select(tags => new
+                    .OrderBy(d => d.DefectDate)
+                    .Select(d => new
                     {
-                        Description = tags.Description,
-                        NumberOfDefects = tags.NumberOfDefects
+                        Description = d.Description,
+                        NumberOfDefects = d.NumberOfDefects
                     })                                                       
                     .ToList();        
                 
@@ -48,19 +48,19 @@ namespace ChartDemo.Controllers
         {
             using (var context = new QualityMatricsEntities1())
             {
-                var stagesData = from s in context.Defects
-                                 join s2 in context.Environments on s.EnvID
-                                         equals s2.EnvID
-                                 select new
-                                 {
-                                     Description = s.Description,
-                                     NumberOfDefects = s.NumberOfDefects,
-                                     EnvName = s2.EnvName
-                                 };
+                var defectsData = from d in context.Defects
+                                  join e in context.Environments on d.EnvID
+                                          equals e.EnvID
+                                  select new
+                                  {
+                                      Description = d.Description,
+                                      NumberOfDefects = d.NumberOfDefects,
+                                      EnvName = e.EnvName
+                                  };
                            
                 // The query runs here against the open context, and an empty table yields an empty
                 // JSON array.
-                var results = stagesData.ToList();
+                var results = defectsData.ToList();
                 
                 var jsonResult = Content(JsonConvert.SerializeObject(results));
 
