@@ -36,11 +36,7 @@ namespace ChartDemo.Controllers
                 
                 // The anonymous property names become the JSON keys, so renaming one changes what
                 // the chart script receives.
-                var jsonResult = Content(JsonConvert.SerializeObject(results), "application/json");
-                
-                
-
-                return jsonResult;
+                return Content(JsonConvert.SerializeObject(results), "application/json");
             }
         }
 
@@ -62,9 +58,7 @@ namespace ChartDemo.Controllers
                 // JSON array.
                 var results = defectsData.ToList();
                 
-                var jsonResult = Content(JsonConvert.SerializeObject(results));
-
-                return jsonResult;
+                return Content(JsonConvert.SerializeObject(results));
             }
         }
 
@@ -88,9 +82,7 @@ namespace ChartDemo.Controllers
                 var results = projectsData.ToList();
                
 
-                var jsonResult = Content(JsonConvert.SerializeObject(results));
-
-                return jsonResult;
+                return Content(JsonConvert.SerializeObject(results));
             }
         }
 
@@ -111,9 +103,7 @@ namespace ChartDemo.Controllers
 
                 var results = incidentsData.ToList();
 
-                var jsonResult = Content(JsonConvert.SerializeObject(results));
-
-                return jsonResult;
+                return Content(JsonConvert.SerializeObject(results));
             }
         }
                
